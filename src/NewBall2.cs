@@ -1,0 +1,166 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Drives the second rack. Start leaves only this script enabled among the five on this object, so
+/// one rack handles input at a time.
+/// </summary>
+[Serializable]
+public class NewBall2 : MonoBehaviour
+{
+	public Transform[] pos;
+	private Rigidbody ball1;
+	private Rigidbody ball2;
+	public Rigidbody ball3;
+	public bool canControl1 = true;
+	public bool canControl2 = true;
+	public bool canControl3 = true;
+	public int destroyTime = 3;
+	public GameObject player1;
+	public GameObject player2;
+	public GameObject player3;
+	public Transform b1Parent;
+	public Transform b2Parent;
+	public Transform b3Parent;
+	public float yVel;
+	public float zVel;
+	public object newball;
+	public NewBall turnOffNewBall1;
+	public NewBall2 turnOffNewBall2;
+	public NewBall3 turnOffNewBall3;
+	public NewBall4 turnOffNewBall4;
+	public NewBall5 turnOffNewBall5;
+	public static Rigidbody tempBasketBall;
+	public DestroyBasketBall2 stopBall;
+
+	public virtual void Start()
+	{
+		turnOffNewBall1 = (NewBall)this.GetComponent("NewBall"); turnOffNewBall1.enabled = false;
+		turnOffNewBall2 = (NewBall2)this.GetComponent("NewBall2"); turnOffNewBall2.enabled = true;
+		turnOffNewBall3 = (NewBall3)this.GetComponent("NewBall3"); turnOffNewBall3.enabled = false;
+		turnOffNewBall4 = (NewBall4)this.GetComponent("NewBall4"); turnOffNewBall4.enabled = false;
+		turnOffNewBall5 = (NewBall5)this.GetComponent("NewBall5"); turnOffNewBall5.enabled = false;
+		// Only the touch shooter gets a ball at start; ball1 and ball2 stay null until a MakeBall1
+		// or MakeBall2 coroutine runs, so releasing Player1 or Player2 first would dereference
+		// null.
+		ball3 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos[2].position, pos[2].rotation);
+		ball3.transform.parent = b3Parent;
+	}
+
+	public virtual void Update()
+	{
+		if (UnityEngine.Input.GetButtonDown("Player1") && canControl1)
+			player1.animation.PlayQueued("aim");
+		else
+			if (UnityEngine.Input.GetButtonUp("Player1") && canControl1)
+			{
+				player1.animation.PlayQueued("fire");
+				ball1.transform.parent = null;
+				ball1.useGravity = true;
+				// Velocity is local (0, yVel, zVel) turned into world space by this object's
+				// facing, so turning the rig turns every shot with it.
+				ball1.velocity = this.transform.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall1(pos[0]));
+				StartCoroutine(DestroyBall(ball1));
+				canControl1 = false;
+				player1.animation.PlayQueued("idle");
+			}
+		if (UnityEngine.Input.GetButtonDown("Player2") && canControl2)
+			player2.animation.PlayQueued("aim");
+		else
+			if (UnityEngine.Input.GetButtonUp("Player2") && canControl2)
+			{
+				player2.animation.PlayQueued("fire");
+				ball2.transform.parent = null;
+				ball2.useGravity = true;
+				ball2.velocity = this.transform.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall2(pos[1]));
+				StartCoroutine(DestroyBall(ball2));
+				canControl2 = false;
+				player2.animation.PlayQueued("idle");
+			}
+
+		if (UnityEngine.Input.touchCount > 0)
+			if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Ended && canControl3)
+			{
+				player3.animation.PlayQueued("fire");
+				ball3.transform.parent = null;
+				ball3.useGravity = true;
+				// Uses the root's facing, which DestroyBallsOnRacks rotates between racks; the
+				// touch shot follows the shooter's new heading.
+				ball3.velocity = this.transform.root.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall3(pos[2]));
+				StartCoroutine(DestroyBall(ball3));
+				canControl3 = false;
+				player3.animation.PlayQueued("idle");
+				// die is static and shared by every instance, and it indexes the rack array before
+				// incrementing, so the array needs at least six entries (indices 0 to 5).
+				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall2.die++]);
+				// Started on every shot but does nothing until die reaches 6.
+				StartCoroutine(DestroyBallsOnRacks());
+			}
+			else
+				if (UnityEngine.Input.touchCount == 6)
+				{
+					canControl3 = false;
+				}
+		// Hides the shooter while a level loads so no shot fires mid-load.
+		if (UnityEngine.Application.isLoadingLevel) {
+			canControl3 = false;
+			player3.active = false;
+		}
+		else
+			player3.active = true;
+	}
+
+	public virtual IEnumerator MakeBall1(Transform pos)
+	{
+		yield return new UnityEngine.WaitForSeconds(1);
+		ball1 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+		ball1.transform.parent = b1Parent;
+		canControl1 = true;
+	}
+	public virtual IEnumerator MakeBall2(Transform pos)
+	{
+		yield return new UnityEngine.WaitForSeconds(1);
+		ball2 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+		ball2.transform.parent = b2Parent;
+		canControl2 = true;
+	}
+	/// <summary>
+	/// die is read without waiting, just after the shot raised it; at 6 no ball respawns and
+	/// control stays off, ending the rack.
+	/// </summary>
+	public virtual IEnumerator MakeBall3(Transform pos)
+	{
+		if (DestroyBasketBall2.die < 6) {
+			yield return new UnityEngine.WaitForSeconds(1);
+			ball3 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+			ball3.transform.parent = b3Parent;
+			canControl3 = true;
+		}
+		if (DestroyBasketBall2.die == 6)
+			canControl3 = false;
+	}
+	public virtual IEnumerator DestroyBall(Rigidbody ball)
+	{
+		yield return new UnityEngine.WaitForSeconds(destroyTime);
+		UnityEngine.Object.Destroy(ball.gameObject);
+	}
+	/// <summary>
+	/// After the sixth shot, waits 2 s, moves and turns the rig to the next rack, then enables
+	/// NewBall3 to take over.
+	/// </summary>
+	public virtual IEnumerator DestroyBallsOnRacks()
+	{
+		if (DestroyBasketBall2.die == 6) {
+			yield return new UnityEngine.WaitForSeconds(2);
+			player3.transform.parent.position = new Vector3(1.11867f, - 0.9002376f, -6.566779f);
+			// Rotate adds to the current heading, so each rack's angle depends on the turns made
+			// before it.
+			player3.transform.parent.Rotate (new Vector3 (0, 88.42369f, 0));
+			turnOffNewBall3.enabled = true;
+		}
+	}
+}

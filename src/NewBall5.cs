@@ -1,0 +1,155 @@
+using System;
+using UnityEngine;
+using System.Collections;
+/// <summary>
+/// Drives the last rack; Start enables only this script among the five, and finishing it reloads
+/// the first level.
+/// </summary>
+[Serializable]
+public class NewBall5 : MonoBehaviour
+{
+	public Transform[] pos;
+	private Rigidbody ball1;
+	private Rigidbody ball2;
+	public Rigidbody ball3;
+	public bool canControl1 = true;
+	public bool canControl2 = true;
+	public bool canControl3 = true;
+	public int destroyTime = 3;
+	public GameObject player1;
+	public GameObject player2;
+	public GameObject player3;
+	public Transform b1Parent;
+	public Transform b2Parent;
+	public Transform b3Parent;
+	public float yVel;
+	public float zVel;
+	public object newball;
+	public NewBall turnOffNewBall1;
+	public NewBall2 turnOffNewBall2;
+	public NewBall3 turnOffNewBall3;
+	public NewBall4 turnOffNewBall4;
+	public NewBall5 turnOffNewBall5;
+	public static Rigidbody tempBasketBall;
+	public DestroyBasketBall5 stopBall;
+
+	public virtual void Start()
+	{
+		turnOffNewBall1 = (NewBall)this.GetComponent("NewBall"); turnOffNewBall1.enabled = false;
+		turnOffNewBall2 = (NewBall2)this.GetComponent("NewBall2"); turnOffNewBall2.enabled = false;
+		turnOffNewBall3 = (NewBall3)this.GetComponent("NewBall3"); turnOffNewBall3.enabled = false;
+		turnOffNewBall4 = (NewBall4)this.GetComponent("NewBall4"); turnOffNewBall4.enabled = false;
+		turnOffNewBall5 = (NewBall5)this.GetComponent("NewBall5"); turnOffNewBall5.enabled = true;
+		// Only the touch shooter gets a ball at start; ball1 and ball2 stay null until MakeBall1
+		// or MakeBall2 runs.
+		ball3 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos[2].position, pos[2].rotation);
+		ball3.transform.parent = b3Parent;
+	}
+
+	public virtual void Update()
+	{
+		if (UnityEngine.Input.GetButtonDown("Player1") && canControl1)
+			player1.animation.PlayQueued("aim");
+		else
+			if (UnityEngine.Input.GetButtonUp("Player1") && canControl1)
+			{
+				player1.animation.PlayQueued("fire");
+				ball1.transform.parent = null;
+				ball1.useGravity = true;
+				// Velocity (0, yVel, zVel) is local, so the shot follows this object's facing.
+				ball1.velocity = this.transform.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall1(pos[0]));
+				StartCoroutine(DestroyBall(ball1));
+				canControl1 = false;
+				player1.animation.PlayQueued("idle");
+			}
+		if (UnityEngine.Input.GetButtonDown("Player2") && canControl2)
+			player2.animation.PlayQueued("aim");
+		else
+			if (UnityEngine.Input.GetButtonUp("Player2") && canControl2)
+			{
+				player2.animation.PlayQueued("fire");
+				ball2.transform.parent = null;
+				ball2.useGravity = true;
+				ball2.velocity = this.transform.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall2(pos[1]));
+				StartCoroutine(DestroyBall(ball2));
+				canControl2 = false;
+				player2.animation.PlayQueued("idle");
+			}
+
+		if (UnityEngine.Input.touchCount > 0)
+			if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Ended && canControl3)
+			{
+				player3.animation.PlayQueued("fire");
+				ball3.transform.parent = null;
+				ball3.useGravity = true;
+				// Root facing is used, so the shot follows the heading set when the rig was turned
+				// for this rack.
+				ball3.velocity = this.transform.root.TransformDirection(0, yVel, zVel);
+				StartCoroutine(MakeBall3(pos[2]));
+				StartCoroutine(DestroyBall(ball3));
+				canControl3 = false;
+				player3.animation.PlayQueued("idle");
+				// die is static and shared, used as the index before increment; the rack array
+				// needs six entries, 0 to 5.
+				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall5.die++]);
+				// Runs each shot but only acts once die reaches 6.
+				StartCoroutine(DestroyBallsOnRacks());
+			}
+			else
+				if (UnityEngine.Input.touchCount == 6)
+					canControl3 = false;
+		// Hides the shooter while the reload below runs so no shot fires mid-load.
+		if (UnityEngine.Application.isLoadingLevel) {
+			canControl3 = false;
+			player3.active = false;
+		}
+		else
+			player3.active = true;
+	}
+
+	public virtual IEnumerator MakeBall1(Transform pos)
+	{
+		yield return new UnityEngine.WaitForSeconds(1);
+		ball1 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+		ball1.transform.parent = b1Parent;
+		canControl1 = true;
+	}
+	public virtual IEnumerator MakeBall2(Transform pos)
+	{
+		yield return new UnityEngine.WaitForSeconds(1);
+		ball2 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+		ball2.transform.parent = b2Parent;
+		canControl2 = true;
+	}
+	/// <summary>
+	/// die is checked right after the shot raised it; at 6 no ball respawns and control stays off.
+	/// </summary>
+	public virtual IEnumerator MakeBall3(Transform pos)
+	{
+		if (DestroyBasketBall5.die < 6) {
+			yield return new UnityEngine.WaitForSeconds(1);
+			ball3 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
+			ball3.transform.parent = b3Parent;
+			canControl3 = true;
+		}
+		if (DestroyBasketBall5.die == 6)
+			canControl3 = false;
+	}
+	public virtual IEnumerator DestroyBall(Rigidbody ball)
+	{
+		yield return new UnityEngine.WaitForSeconds(destroyTime);
+		UnityEngine.Object.Destroy(ball.gameObject);
+	}
+	/// <summary>
+	/// After the sixth shot on the last rack, waits 2 s and reloads level 0 to start the game over.
+	/// </summary>
+	public virtual IEnumerator DestroyBallsOnRacks()
+	{
+		if (DestroyBasketBall5.die == 6) {
+			yield return new UnityEngine.WaitForSeconds(2);
+			UnityEngine.Application.LoadLevel(0);
+		}
+	}
+}
