@@ -38,8 +38,11 @@ public partial class NewBall : MonoBehaviour {
 	public float zVel;
 	
 	public virtual void  Start (){
-		// Only the third shooter gets a ball at start. Balls 1 and 2 exist only after MakeBall1 or
-		// MakeBall2 has run.
+		// Every shooter gets a ball at start: players 1 and 2 at pos[0] and pos[1], player 3 at pos[2].
+		ball1 = (Rigidbody)Instantiate(tempBasketBall, pos[0].position, pos[0].rotation);
+		ball1.transform.parent = b1Parent;
+		ball2 = (Rigidbody)Instantiate(tempBasketBall, pos[1].position, pos[1].rotation);
+		ball2.transform.parent = b2Parent;
 		ball3 = (Rigidbody)Instantiate(tempBasketBall, pos[2].position, pos[2].rotation);
 		ball3.transform.parent = b3Parent;
 	

@@ -40,8 +40,11 @@ public class NewBall5 : MonoBehaviour
 		turnOffNewBall3 = (NewBall3)this.GetComponent("NewBall3"); turnOffNewBall3.enabled = false;
 		turnOffNewBall4 = (NewBall4)this.GetComponent("NewBall4"); turnOffNewBall4.enabled = false;
 		turnOffNewBall5 = (NewBall5)this.GetComponent("NewBall5"); turnOffNewBall5.enabled = true;
-		// Only the touch shooter gets a ball at start; ball1 and ball2 stay null until MakeBall1
-		// or MakeBall2 runs.
+		// Every shooter gets a ball at start: players 1 and 2 at pos[0] and pos[1], player 3 at pos[2].
+		ball1 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos[0].position, pos[0].rotation);
+		ball1.transform.parent = b1Parent;
+		ball2 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos[1].position, pos[1].rotation);
+		ball2.transform.parent = b2Parent;
 		ball3 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos[2].position, pos[2].rotation);
 		ball3.transform.parent = b3Parent;
 	}

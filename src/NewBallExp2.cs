@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Same two-shooter throw logic. The launch speeds and the third ball are static here.
+/// Same two-shooter throw logic. The third ball is static here: gh reads it.
 /// </summary>
 [System.Serializable]
 public class NewBallExp2 : MonoBehaviour {
@@ -29,12 +29,8 @@ public class NewBallExp2 : MonoBehaviour {
 	public Transform b1Parent;
 	public Transform b2Parent;
 	public Transform b3Parent;
-	/// <summary>
-	/// Static, so Unity does not serialize or show these. They must be set from code, or they stay
-	/// 0 and throws get no launch speed.
-	/// </summary>
-	public static float yVel;
-	public static float zVel;
+	public float yVel;
+	public float zVel;
 	
 	// Use this for initialization
 	public void Start () {
