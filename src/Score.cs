@@ -18,12 +18,12 @@ public class Score : MonoBehaviour
 		GUI.skin = customSkin;
 		GUI.Label(new Rect(30f, 420f, 300f, 30f), "Score: " + score);
 		GUI.Label(new Rect(10f, 450f, 300f, 30f), "Last Score: " + lastScore);
+		ShowLoading();
 	}
 
 	public virtual void ShowLoading()
 	{
-		// Reads only the loading flag, so it shows nothing unless something calls it during a
-		// level load.
+		// OnGUI calls this each pass; the label shows only while a level is loading.
 		if (Application.isLoadingLevel)
 			GUI.Label(new Rect(150f, 200f, 375f, 350f), "LOADING...");
 	}

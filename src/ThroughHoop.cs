@@ -84,6 +84,9 @@ public class ThroughHoop : MonoBehaviour
 		}
 		else if (other.gameObject.name == "Basketball(Clone)")
 		{
+			if (!running)
+				StartTimer();
+
 			count++;
 			Score.score += 1;
 			other.gameObject.name = "Dead Ball";
