@@ -26,7 +26,12 @@ namespace UnityEngine {
 		}
 
 		public T AddComponent<T> () where T : Component, new() {
-			T part = new T();
+			return (T)AddComponent(typeof(T));
+		}
+
+		// Host side: the same, for a type the host names at run time.
+		public Component AddComponent (Type componentType) {
+			Component part = (Component)Activator.CreateInstance(componentType);
 			part.gameObject = this;
 			components.Add(part);
 			return part;

@@ -19,7 +19,6 @@ public class Court {
 			players[i].AddComponent<Animation>();
 			players[i].transform.parent = rig.transform;
 		}
-		Score.score = 0;
 		DestroyBasketBall.die = DestroyBasketBall2.die = DestroyBasketBall3.die = DestroyBasketBall4.die = DestroyBasketBall5.die = 0;
 	}
 
@@ -34,8 +33,8 @@ public class Court {
 	}
 
 	// Adds a shooter to the rig as its scene sets it up: each player's ball at and under the player.
-	T Shooter<T> () where T : MonoBehaviour, new() {
-		dynamic shooter = rig.AddComponent<T>();
+	dynamic Shooter (Type type) {
+		dynamic shooter = rig.AddComponent(type);
 		shooter.player1 = players[0];
 		shooter.player2 = players[1];
 		shooter.player3 = players[2];
@@ -45,7 +44,16 @@ public class Court {
 		shooter.pos = players.Select(p => p.transform).ToArray();
 		shooter.yVel = 6f;
 		shooter.zVel = 5f;
-		return (T)shooter;
+		return shooter;
+	}
+
+	static readonly Type[] beginner = { typeof(NewBall), typeof(NewBall2), typeof(NewBall3), typeof(NewBall4), typeof(NewBall5) };
+
+	// The beginner rig carries all five NewBall scripts, and its scene starts with one of them enabled.
+	dynamic Beginner (Type first) {
+		foreach (Type t in beginner)
+			Shooter(t).enabled = t == first;
+		return rig.GetComponent(first);
 	}
 
 	static void AssertThrown (Rigidbody ball) {
@@ -59,7 +67,7 @@ public class Court {
 	[Fact]
 	public void BeginnerTouchThrowsBallThreeRemovesARackBallAndMakesTheNextLater () {
 		NewBall.tempBasketBall = Ball("Basketball");
-		NewBall shooter = Shooter<NewBall>();
+		NewBall shooter = Shooter(typeof(NewBall));
 		shooter.stopBall = new GameObject("Rack").AddComponent<DestroyBasketBall>();
 		shooter.stopBall.ball1 = Rack(30);
 		Host.Frame();
@@ -97,9 +105,7 @@ public class Court {
 	[Fact]
 	public void BeginnerPlayer1ThrowsTheBallGivenAtStart () {
 		NewBall2.tempBasketBall = Ball("Basketball");
-		Shooter<NewBall>().enabled = false;
-		NewBall2 shooter = Shooter<NewBall2>();
-		Shooter<NewBall3>().enabled = Shooter<NewBall4>().enabled = Shooter<NewBall5>().enabled = false;
+		NewBall2 shooter = Beginner(typeof(NewBall2));
 		FieldInfo ball1 = typeof(NewBall2).GetField("ball1", BindingFlags.NonPublic | BindingFlags.Instance);
 		AssertPlayer1Throws(() => (Rigidbody)ball1.GetValue(shooter));
 	}
@@ -107,8 +113,164 @@ public class Court {
 	[Fact]
 	public void ExpertStageTwoPlayer1ThrowsWithTheObjectsOwnSpeeds () {
 		NewBallExp2.tempBasketBall = Ball("Basketball");
-		NewBallExp2 shooter = Shooter<NewBallExp2>();
+		NewBallExp2 shooter = Shooter(typeof(NewBallExp2));
 		shooter.ball1 = Ball("Held ball");
 		AssertPlayer1Throws(() => shooter.ball1);
+	}
+
+	[Fact]
+	public void BeginnerSixthShotMovesAndTurnsTheRigAndTheThirtiethAsksForSceneThree () {
+		NewBall.tempBasketBall = Ball("Basketball");
+		NewBall shooter = Shooter(typeof(NewBall));
+		shooter.stopBall = new GameObject("Rack").AddComponent<DestroyBasketBall>();
+		shooter.stopBall.ball1 = Rack(30);
+		Host.Frame();
+		DestroyBasketBall.die = 5;
+		Host.Touch(TouchPhase.Ended);
+		Host.Frame();
+		Host.Run(1.9f);
+		Assert.Equal(1f, rig.transform.forward.x, 4);
+		Host.Run(0.2f);
+		Assert.Equal("(2.39, -0.90, -9.01)", rig.transform.position.ToString());
+		Assert.Equal(Math.Sin((90 + 40.26207) * Math.PI / 180), rig.transform.forward.x, 4);
+		Host.Run(1f);
+		DestroyBasketBall.die = 29;
+		Host.Touch(TouchPhase.Ended);
+		Host.Frame();
+		Host.Run(2f);
+		Assert.Equal(3, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void BeginnerRacksHandOverFromNewBall2ToNewBall5WhichEndsInSceneZero () {
+		Rigidbody prefab = Ball("Basketball");
+		NewBall2.tempBasketBall = NewBall3.tempBasketBall = NewBall4.tempBasketBall = NewBall5.tempBasketBall = prefab;
+		Beginner(typeof(NewBall2));
+		dynamic[] racks = beginner.Skip(1).Select(t => (dynamic)rig.GetComponent(t)).ToArray();
+		Type[] counters = { typeof(DestroyBasketBall2), typeof(DestroyBasketBall3), typeof(DestroyBasketBall4), typeof(DestroyBasketBall5) };
+		for (int i = 0; i < 4; i++) {
+			racks[i].stopBall = (dynamic)new GameObject("Rack").AddComponent(counters[i]);
+			racks[i].stopBall.ball1 = Rack(6);
+		}
+		for (int shot = 0; shot < 24; shot++) {
+			Host.Touch(TouchPhase.Ended);
+			Host.Frame();
+			Host.Run(shot % 6 == 5 ? 2.1f : 1.1f);
+			if (shot == 5) {
+				Assert.Equal("(1.12, -0.90, -6.57)", rig.transform.position.ToString());
+				Assert.Equal(Math.Sin((90 + 88.42369) * Math.PI / 180), rig.transform.forward.x, 4);
+				Assert.False(racks[0].enabled);
+				Assert.True(racks[1].enabled);
+				Assert.Equal(-1, Application.loadedLevel);
+			}
+		}
+		Assert.All(racks, r => Assert.False(r.stopBall.ball1[5]));
+		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	// The stage's SHOOT! button on player 3, its shooter and its rack of six.
+	dynamic Stage (Type button, Type shooterType, Type counter) {
+		shooterType.GetField("tempBasketBall").SetValue(null, Ball("Basketball"));
+		counter.GetField("die").SetValue(null, 0);
+		dynamic shoot = players[2].AddComponent(button);
+		shoot.player3 = players[2];
+		shoot.Ballagain = beginner.Contains(shooterType) ? Beginner(shooterType) : Shooter(shooterType);
+		shoot.destroyBall = (dynamic)new GameObject("Rack").AddComponent(counter);
+		shoot.destroyBall.ball1 = Rack(6);
+		shoot.yVel = 6f;
+		shoot.zVel = 5f;
+		Host.Frame();
+		return shoot;
+	}
+
+	// Each press throws ball3 and removes the next rack ball; StartNewStage asks for the stage's
+	// scene only once the sixth goes with Player3 released.
+	[Theory]
+	[InlineData(typeof(ShootBallBeg2Button), typeof(NewBall2), typeof(DestroyBasketBall2), 4)]
+	[InlineData(typeof(ShootBallBeg3Button), typeof(NewBall3), typeof(DestroyBasketBall3), 6)]
+	[InlineData(typeof(ShootBallBeg4Button), typeof(NewBall4), typeof(DestroyBasketBall4), 7)]
+	[InlineData(typeof(ShootBallBeg5Button), typeof(NewBall5), typeof(DestroyBasketBall5), 0)]
+	[InlineData(typeof(ShootBallInter1Button), typeof(NewBallInter1), typeof(DestroyBallinter1), 10)]
+	[InlineData(typeof(ShootBallInter2Button), typeof(NewBallInter2), typeof(DestroyBallInter2), 11)]
+	[InlineData(typeof(ShootBallInter3Button), typeof(NewBallInter3), typeof(DestroyballInter3), 12)]
+	[InlineData(typeof(ShootBallInter4Button), typeof(NewBallInter4), typeof(DestroyBallinter4), 13)]
+	[InlineData(typeof(ShootBallInter5Button), typeof(NewBallInter5), typeof(DestroyBallinter5), 8)]
+	[InlineData(typeof(ShootBallExp1Button), typeof(NewBallExp1), typeof(DestroyBallExp1), 15)]
+	[InlineData(typeof(gh), typeof(NewBallExp2), typeof(DestroyBallExp2), 16)]
+	[InlineData(typeof(ShootBallExp3Button), typeof(NewBallExp3), typeof(DestroyBallExp3), 17)]
+	[InlineData(typeof(ShootBallExp4Button), typeof(NewBallExp4), typeof(DestroyBallExp4), 18)]
+	[InlineData(typeof(ShootBallExp5Button), typeof(NewBallExp5), typeof(DestroyBallExp5), 8)]
+	public void StageShootButtonThrowsSixBallsThenAsksForTheNextStage (Type button, Type shooterType, Type counter, int scene) {
+		dynamic shoot = Stage(button, shooterType, counter);
+		FieldInfo ball3 = shooterType.GetField("ball3");
+		for (int i = 0; i < 6; i++) {
+			Rigidbody thrown = (Rigidbody)ball3.GetValue(shoot.Ballagain);
+			Host.Click("SHOOT!");
+			Host.ButtonUp("Player3");
+			Host.Frame();
+			AssertThrown(thrown);
+			Assert.False(shoot.destroyBall.ball1[i]);
+			Host.Run(1.1f);
+			Assert.NotSame(thrown, ball3.GetValue(shoot.Ballagain));
+		}
+		Assert.Equal(-1, Application.loadedLevel);
+		Host.Run(2f);
+		Assert.Equal(scene, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void StageAsksForNoSceneWhenTheSixthGoesWithoutPlayer3Released () {
+		Stage(typeof(ShootBallInter1Button), typeof(NewBallInter1), typeof(DestroyBallinter1));
+		DestroyBallinter1.die = 5;
+		Host.Click("SHOOT!");
+		Host.Frame();
+		Host.Run(3f);
+		Assert.Equal(6, DestroyBallinter1.die);
+		Assert.Equal(-1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void CustomExpertPlayersAimOnPressThrowOnReleaseAndRefillASecondLater () {
+		NewBallCustomExp.tempBasketBall = Ball("Basketball");
+		NewBallCustomExp.canControl3 = true;
+		NewBallCustomExp shooter = Shooter(typeof(NewBallCustomExp));
+		shooter.ball1 = Ball("Ball 1");
+		shooter.ball2 = Ball("Ball 2");
+		Host.Frame();
+		Rigidbody[] held = { shooter.ball1, shooter.ball2, shooter.ball3 };
+		string[] buttons = { "Player1", "Player2", "Player3" };
+		Array.ForEach(buttons, Host.ButtonDown);
+		Host.Frame();
+		Array.ForEach(buttons, Host.ButtonUp);
+		Host.Frame();
+		Array.ForEach(held, AssertThrown);
+		Assert.False(NewBallCustomExp.canControl3);
+		Assert.All(players, p => Assert.Equal(new[] { "PlayQueued aim", "PlayQueued fire", "PlayQueued idle" }, p.animation.asked));
+		Host.Run(1f);
+		Assert.Equal(players.Select(p => p.transform), new[] { shooter.ball1, shooter.ball2, shooter.ball3 }.Select(b => b.transform.parent));
+		Assert.True(NewBallCustomExp.canControl3);
+	}
+
+	[Fact]
+	public void CustomIntermediateBallLeavesTheHandOnPressAndPlayer3StopsThreeSecondsLater () {
+		NewBallCustomInter.tempBasketBall = Ball("Basketball");
+		NewBallCustomInter.canControl3 = true;
+		DestroyballInter3.die = 0;
+		NewBallCustomInter shooter = Shooter(typeof(NewBallCustomInter));
+		Host.Frame();
+		Rigidbody ball = shooter.ball3;
+		Host.ButtonDown("Player3");
+		Host.Frame();
+		Assert.Null(ball.transform.parent);
+		Assert.False(ball.useGravity);
+		Host.Run(1f);
+		Host.ButtonUp("Player3");
+		Host.Frame();
+		AssertThrown(ball);
+		Host.Run(1.9f);
+		Assert.DoesNotContain("Stop", players[2].animation.asked);
+		Host.Run(0.2f);
+		Assert.Equal("Stop", players[2].animation.asked.Last());
+		Assert.Equal(players[2].transform, shooter.ball3.transform.parent);
 	}
 }
