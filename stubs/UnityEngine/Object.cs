@@ -30,17 +30,12 @@ namespace UnityEngine {
 			return original is GameObject ? clone : clone.GetComponent(original.GetType());
 		}
 
-		// Removes a GameObject, its children and their parts from play (or one part from its object).
+		// Removes a GameObject, its children and their parts from play.
 		public static void Destroy (Object obj) {
 			if (!obj)
 				return;
-			obj.destroyed = true;
-			Component part = obj as Component;
-			if (part != null) {
-				part.gameObject.components.Remove(part);
-				return;
-			}
 			GameObject go = (GameObject)obj;
+			go.destroyed = true;
 			Host.objects.Remove(go);
 			foreach (Transform child in go.transform.children.ToArray())
 				Destroy(child.gameObject);

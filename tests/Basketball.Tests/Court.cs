@@ -56,6 +56,15 @@ public class Court {
 		return rig.GetComponent(first);
 	}
 
+	// NewBall alone plays all five racks, thirty balls.
+	NewBall BeginnerOfThirty () {
+		NewBall.tempBasketBall = Ball("Basketball");
+		NewBall shooter = Shooter(typeof(NewBall));
+		shooter.stopBall = new GameObject("Rack").AddComponent<DestroyBasketBall>();
+		shooter.stopBall.ball1 = Rack(30);
+		return shooter;
+	}
+
 	static void AssertThrown (Rigidbody ball) {
 		Assert.Null(ball.transform.parent);
 		Assert.True(ball.useGravity);
@@ -66,10 +75,7 @@ public class Court {
 
 	[Fact]
 	public void BeginnerTouchThrowsBallThreeRemovesARackBallAndMakesTheNextLater () {
-		NewBall.tempBasketBall = Ball("Basketball");
-		NewBall shooter = Shooter(typeof(NewBall));
-		shooter.stopBall = new GameObject("Rack").AddComponent<DestroyBasketBall>();
-		shooter.stopBall.ball1 = Rack(30);
+		NewBall shooter = BeginnerOfThirty();
 		Host.Frame();
 		Rigidbody thrown = shooter.ball3;
 		Assert.Equal("Basketball(Clone)", thrown.name);
@@ -120,10 +126,7 @@ public class Court {
 
 	[Fact]
 	public void BeginnerSixthShotMovesAndTurnsTheRigAndTheThirtiethAsksForSceneThree () {
-		NewBall.tempBasketBall = Ball("Basketball");
-		NewBall shooter = Shooter(typeof(NewBall));
-		shooter.stopBall = new GameObject("Rack").AddComponent<DestroyBasketBall>();
-		shooter.stopBall.ball1 = Rack(30);
+		NewBall shooter = BeginnerOfThirty();
 		Host.Frame();
 		DestroyBasketBall.die = 5;
 		Host.Touch(TouchPhase.Ended);
