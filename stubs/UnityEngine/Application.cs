@@ -1,7 +1,5 @@
 // The engine's stand-in (stubs/UnityEngine), not the engine: only what src/ calls, written from those calls.
 // No scene files: a level asked for is recorded, and the scene's objects stay.
-using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine {
 	public static class Application {
@@ -28,14 +26,8 @@ namespace UnityEngine {
 		// Records the quit and sends OnApplicationQuit to the live behaviours, as a coroutine where it is one.
 		public static void Quit () {
 			hasQuit = true;
-			foreach (MonoBehaviour b in Host.Behaviours()) {
-				MethodInfo method = b.GetType().GetMethod("OnApplicationQuit", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, System.Type.EmptyTypes);
-				if (method == null)
-					continue;
-				IEnumerator routine = method.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null) as IEnumerator;
-				if (routine != null)
-					b.StartCoroutine(routine);
-			}
+			foreach (MonoBehaviour b in Host.Behaviours())
+				Host.Call(b, "OnApplicationQuit");
 		}
 
 		public static void OpenURL (string url) { openedURL = url; }

@@ -135,7 +135,7 @@ namespace UnityEngine {
 		}
 
 		// Calls a callback where the script has it (as a coroutine where it is one); a throw is printed.
-		private static void Call (MonoBehaviour b, string name) {
+		internal static void Call (MonoBehaviour b, string name) {
 			MethodInfo method = b.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, Type.EmptyTypes);
 			if (method == null)
 				return;
