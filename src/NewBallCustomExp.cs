@@ -8,9 +8,9 @@ using System.Collections;
 public class NewBallCustomExp : MonoBehaviour {
 	public object newball;
 	/// <summary>
-	/// This static prefab is shared by all instances and must be set before Start instantiates it.
+	/// The ball prefab, set on this object like pos. Start instantiates it.
 	/// </summary>
-	public static Rigidbody tempBasketBall;
+	public Rigidbody tempBasketBall;
 	public Transform[] pos;
 	public Rigidbody ball1;
 	public Rigidbody ball2;

@@ -9,9 +9,9 @@ public class NewBallCustomInter : MonoBehaviour {
 	public DestroyballInter3 stopBall;
 	public object newball;
 	/// <summary>
-	/// This static prefab is shared across instances. Start fails if it is unassigned.
+	/// The ball prefab, set on this object like pos. Start fails if it is unassigned.
 	/// </summary>
-	public static Rigidbody tempBasketBall;
+	public Rigidbody tempBasketBall;
 	public Transform[] pos;
 	public Rigidbody ball1;
 	public Rigidbody ball2;

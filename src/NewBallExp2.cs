@@ -8,9 +8,9 @@ using System.Collections;
 public class NewBallExp2 : MonoBehaviour {
 	public object newball;
 	/// <summary>
-	/// Static and shared by all instances. It must be set before Start instantiates it.
+	/// The ball prefab, set on this object like pos. Start instantiates it.
 	/// </summary>
-	public static Rigidbody tempBasketBall;
+	public Rigidbody tempBasketBall;
 	public DestroyBallExp2 stopBall;
 	public Transform[] pos;
 	public Rigidbody ball1;

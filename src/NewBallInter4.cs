@@ -4,7 +4,7 @@ using System.Collections;
 [System.Serializable]
 public class NewBallInter4 : MonoBehaviour {
 	public 	object	newball;
-	public static Rigidbody tempBasketBall;
+	public Rigidbody tempBasketBall;
 	public DestroyBallinter4 stopBall;
 	public Transform[] pos;
 	public Rigidbody ball1;
@@ -23,7 +23,7 @@ public class NewBallInter4 : MonoBehaviour {
 	public float yVel;
 	public float zVel;
 	/// <summary>
-	/// Requires the static tempBasketBall to be set before Start; pos must hold at least three
+	/// Requires tempBasketBall to be set on this object before Start; pos must hold at least three
 	/// transforms.
 	/// </summary>
 	public 	virtual 	void	 Start 	() {

@@ -118,8 +118,8 @@ public class Court {
 
 	[Fact]
 	public void ExpertStageTwoPlayer1ThrowsWithTheObjectsOwnSpeeds () {
-		NewBallExp2.tempBasketBall = Ball("Basketball");
 		NewBallExp2 shooter = Shooter(typeof(NewBallExp2));
+		shooter.tempBasketBall = Ball("Basketball");
 		shooter.ball1 = Ball("Held ball");
 		AssertPlayer1Throws(() => shooter.ball1);
 	}
@@ -171,13 +171,20 @@ public class Court {
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	// The stage's SHOOT! button on player 3, its shooter and its rack of six.
-	dynamic Stage (Type button, Type shooterType, Type counter) {
-		shooterType.GetField("tempBasketBall").SetValue(null, Ball("Basketball"));
+	// The stage's SHOOT! button on player 3, its shooter and its rack of six. The ball prefab is on
+	// the stage's hoop, whose Awake hands it to the shooter, or else on the shooter itself.
+	dynamic Stage (Type button, Type shooterType, Type counter, Type hoopType = null) {
 		counter.GetField("die").SetValue(null, 0);
 		dynamic shoot = players[2].AddComponent(button);
 		shoot.player3 = players[2];
 		shoot.Ballagain = beginner.Contains(shooterType) ? Beginner(shooterType) : Shooter(shooterType);
+		if (hoopType == null)
+			shoot.Ballagain.tempBasketBall = Ball("Basketball");
+		else {
+			dynamic hoop = new GameObject("Hoop").AddComponent(hoopType);
+			hoop.basketBall = Ball("Basketball");
+			hoop.flameBall = Ball("Flameball");
+		}
 		shoot.destroyBall = (dynamic)new GameObject("Rack").AddComponent(counter);
 		shoot.destroyBall.ball1 = Rack(6);
 		shoot.yVel = 6f;
@@ -189,22 +196,22 @@ public class Court {
 	// Each press throws ball3 and removes the next rack ball; StartNewStage asks for the stage's
 	// scene only once the sixth goes with Player3 released.
 	[Theory]
-	[InlineData(typeof(ShootBallBeg2Button), typeof(NewBall2), typeof(DestroyBasketBall2), 4)]
-	[InlineData(typeof(ShootBallBeg3Button), typeof(NewBall3), typeof(DestroyBasketBall3), 6)]
-	[InlineData(typeof(ShootBallBeg4Button), typeof(NewBall4), typeof(DestroyBasketBall4), 7)]
-	[InlineData(typeof(ShootBallBeg5Button), typeof(NewBall5), typeof(DestroyBasketBall5), 0)]
-	[InlineData(typeof(ShootBallInter1Button), typeof(NewBallInter1), typeof(DestroyBallinter1), 10)]
-	[InlineData(typeof(ShootBallInter2Button), typeof(NewBallInter2), typeof(DestroyBallInter2), 11)]
-	[InlineData(typeof(ShootBallInter3Button), typeof(NewBallInter3), typeof(DestroyballInter3), 12)]
-	[InlineData(typeof(ShootBallInter4Button), typeof(NewBallInter4), typeof(DestroyBallinter4), 13)]
-	[InlineData(typeof(ShootBallInter5Button), typeof(NewBallInter5), typeof(DestroyBallinter5), 8)]
-	[InlineData(typeof(ShootBallExp1Button), typeof(NewBallExp1), typeof(DestroyBallExp1), 15)]
-	[InlineData(typeof(gh), typeof(NewBallExp2), typeof(DestroyBallExp2), 16)]
-	[InlineData(typeof(ShootBallExp3Button), typeof(NewBallExp3), typeof(DestroyBallExp3), 17)]
-	[InlineData(typeof(ShootBallExp4Button), typeof(NewBallExp4), typeof(DestroyBallExp4), 18)]
-	[InlineData(typeof(ShootBallExp5Button), typeof(NewBallExp5), typeof(DestroyBallExp5), 8)]
-	public void StageShootButtonThrowsSixBallsThenAsksForTheNextStage (Type button, Type shooterType, Type counter, int scene) {
-		dynamic shoot = Stage(button, shooterType, counter);
+	[InlineData(typeof(ShootBallBeg2Button), typeof(NewBall2), typeof(DestroyBasketBall2), 4, typeof(ThroughHoop2))]
+	[InlineData(typeof(ShootBallBeg3Button), typeof(NewBall3), typeof(DestroyBasketBall3), 6, typeof(ThroughHoop3))]
+	[InlineData(typeof(ShootBallBeg4Button), typeof(NewBall4), typeof(DestroyBasketBall4), 7, typeof(ThroughHoop4))]
+	[InlineData(typeof(ShootBallBeg5Button), typeof(NewBall5), typeof(DestroyBasketBall5), 0, typeof(ThroughHoop5))]
+	[InlineData(typeof(ShootBallInter1Button), typeof(NewBallInter1), typeof(DestroyBallinter1), 10, null)]
+	[InlineData(typeof(ShootBallInter2Button), typeof(NewBallInter2), typeof(DestroyBallInter2), 11, null)]
+	[InlineData(typeof(ShootBallInter3Button), typeof(NewBallInter3), typeof(DestroyballInter3), 12, typeof(ThroughHoopCustomInter))]
+	[InlineData(typeof(ShootBallInter4Button), typeof(NewBallInter4), typeof(DestroyBallinter4), 13, null)]
+	[InlineData(typeof(ShootBallInter5Button), typeof(NewBallInter5), typeof(DestroyBallinter5), 8, null)]
+	[InlineData(typeof(ShootBallExp1Button), typeof(NewBallExp1), typeof(DestroyBallExp1), 15, typeof(ThroughHoopExp))]
+	[InlineData(typeof(gh), typeof(NewBallExp2), typeof(DestroyBallExp2), 16, null)]
+	[InlineData(typeof(ShootBallExp3Button), typeof(NewBallExp3), typeof(DestroyBallExp3), 17, typeof(ThroughHoopCustomExp))]
+	[InlineData(typeof(ShootBallExp4Button), typeof(NewBallExp4), typeof(DestroyBallExp4), 18, typeof(ThroughHoopCustomExp1))]
+	[InlineData(typeof(ShootBallExp5Button), typeof(NewBallExp5), typeof(DestroyBallExp5), 8, typeof(ThroughHoopCustomExp2))]
+	public void StageShootButtonThrowsSixBallsThenAsksForTheNextStage (Type button, Type shooterType, Type counter, int scene, Type hoop) {
+		dynamic shoot = Stage(button, shooterType, counter, hoop);
 		FieldInfo ball3 = shooterType.GetField("ball3");
 		for (int i = 0; i < 6; i++) {
 			Rigidbody thrown = (Rigidbody)ball3.GetValue(shoot.Ballagain);
@@ -234,9 +241,9 @@ public class Court {
 
 	[Fact]
 	public void CustomExpertPlayersAimOnPressThrowOnReleaseAndRefillASecondLater () {
-		NewBallCustomExp.tempBasketBall = Ball("Basketball");
 		NewBallCustomExp.canControl3 = true;
 		NewBallCustomExp shooter = Shooter(typeof(NewBallCustomExp));
+		shooter.tempBasketBall = Ball("Basketball");
 		shooter.ball1 = Ball("Ball 1");
 		shooter.ball2 = Ball("Ball 2");
 		Host.Frame();
@@ -256,10 +263,10 @@ public class Court {
 
 	[Fact]
 	public void CustomIntermediateBallLeavesTheHandOnPressAndPlayer3StopsThreeSecondsLater () {
-		NewBallCustomInter.tempBasketBall = Ball("Basketball");
 		NewBallCustomInter.canControl3 = true;
 		DestroyballInter3.die = 0;
 		NewBallCustomInter shooter = Shooter(typeof(NewBallCustomInter));
+		shooter.tempBasketBall = Ball("Basketball");
 		Host.Frame();
 		Rigidbody ball = shooter.ball3;
 		Host.ButtonDown("Player3");
