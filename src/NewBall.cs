@@ -100,13 +100,13 @@ public partial class NewBall : MonoBehaviour {
 				ball3.useGravity = true;
 				// Unlike players 1 and 2, the launch direction comes from the root transform.
 				ball3.velocity = transform.root.TransformDirection(0, yVel, zVel);
+				// Post-increment removes rack ball number die, then counts it. For example, die 0
+				// removes ball1[0] and leaves die at 1.
+				Destroy(stopBall.ball1[DestroyBasketBall.die++]);
 				StartCoroutine(MakeBall3(pos[2]));
 				StartCoroutine(DestroyBall(ball3));
 				canControl3 = false;
 				player3.animation.PlayQueued("idle");
-				// Post-increment removes rack ball number die, then counts it. For example, die 0
-				// removes ball1[0] and leaves die at 1.
-				Destroy(stopBall.ball1[DestroyBasketBall.die++]);
 				StartCoroutine(DestroyBallsOnRacks());
 			}
 			

@@ -92,13 +92,13 @@ public class NewBall2 : MonoBehaviour
 				// Uses the root's facing, which DestroyBallsOnRacks rotates between racks; the
 				// touch shot follows the shooter's new heading.
 				ball3.velocity = this.transform.root.TransformDirection(0, yVel, zVel);
+				// die is static and shared by every instance, and it indexes the rack array before
+				// incrementing, so the array needs at least six entries (indices 0 to 5).
+				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall2.die++]);
 				StartCoroutine(MakeBall3(pos[2]));
 				StartCoroutine(DestroyBall(ball3));
 				canControl3 = false;
 				player3.animation.PlayQueued("idle");
-				// die is static and shared by every instance, and it indexes the rack array before
-				// incrementing, so the array needs at least six entries (indices 0 to 5).
-				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall2.die++]);
 				// Started on every shot but does nothing until die reaches 6.
 				StartCoroutine(DestroyBallsOnRacks());
 			}
@@ -119,6 +119,7 @@ public class NewBall2 : MonoBehaviour
 	public virtual IEnumerator MakeBall1(Transform pos)
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
+		if (!enabled) yield break;
 		ball1 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
 		ball1.transform.parent = b1Parent;
 		canControl1 = true;
@@ -126,6 +127,7 @@ public class NewBall2 : MonoBehaviour
 	public virtual IEnumerator MakeBall2(Transform pos)
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
+		if (!enabled) yield break;
 		ball2 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
 		ball2.transform.parent = b2Parent;
 		canControl2 = true;
@@ -162,6 +164,10 @@ public class NewBall2 : MonoBehaviour
 			// Rotate adds to the current heading, so each rack's angle depends on the turns made
 			// before it.
 			player3.transform.parent.Rotate (new Vector3 (0, 88.42369f, 0));
+			// The next script's Start gives players 1 and 2 their balls, so the ones held here go
+			// and a refill under way comes no more (MakeBall1 and MakeBall2 stop once disabled).
+			if (canControl1) UnityEngine.Object.Destroy(ball1.gameObject);
+			if (canControl2) UnityEngine.Object.Destroy(ball2.gameObject);
 			turnOffNewBall3.enabled = true;
 		}
 	}

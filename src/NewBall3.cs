@@ -90,13 +90,13 @@ public class NewBall3 : MonoBehaviour
 				// Root facing is used, so the shot follows the heading set when the rig was turned
 				// for this rack.
 				ball3.velocity = this.transform.root.TransformDirection(0, yVel, zVel);
+				// die is static and shared, used as the index before increment; the rack array
+				// needs six entries, 0 to 5.
+				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall3.die++]);
 				StartCoroutine(MakeBall3(pos[2]));
 				StartCoroutine(DestroyBall(ball3));
 				canControl3 = false;
 				player3.animation.PlayQueued("idle");
-				// die is static and shared, used as the index before increment; the rack array
-				// needs six entries, 0 to 5.
-				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall3.die++]);
 				// Runs each shot but only acts once die reaches 6.
 				StartCoroutine(DestroyBallsOnRacks());
 			}
@@ -115,6 +115,7 @@ public class NewBall3 : MonoBehaviour
 	public virtual IEnumerator MakeBall1(Transform pos)
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
+		if (!enabled) yield break;
 		ball1 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
 		ball1.transform.parent = b1Parent;
 		canControl1 = true;
@@ -122,6 +123,7 @@ public class NewBall3 : MonoBehaviour
 	public virtual IEnumerator MakeBall2(Transform pos)
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
+		if (!enabled) yield break;
 		ball2 = (Rigidbody)UnityEngine.Object.Instantiate(tempBasketBall, pos.transform.position, pos.transform.rotation);
 		ball2.transform.parent = b2Parent;
 		canControl2 = true;
@@ -156,6 +158,10 @@ public class NewBall3 : MonoBehaviour
 			player3.transform.parent.position = new Vector3(1.968297f, -0.9002376f, -3.863244f);
 			// Rotate is relative to the current heading, so this angle adds to earlier turns.
 			player3.transform.parent.Rotate (new Vector3 (0, 124.9524f, 0));
+			// The next script's Start gives players 1 and 2 their balls, so the ones held here go
+			// and a refill under way comes no more (MakeBall1 and MakeBall2 stop once disabled).
+			if (canControl1) UnityEngine.Object.Destroy(ball1.gameObject);
+			if (canControl2) UnityEngine.Object.Destroy(ball2.gameObject);
 			turnOffNewBall4.enabled = true;
 		}
 

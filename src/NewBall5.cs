@@ -90,13 +90,13 @@ public class NewBall5 : MonoBehaviour
 				// Root facing is used, so the shot follows the heading set when the rig was turned
 				// for this rack.
 				ball3.velocity = this.transform.root.TransformDirection(0, yVel, zVel);
+				// die is static and shared, used as the index before increment; the rack array
+				// needs six entries, 0 to 5.
+				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall5.die++]);
 				StartCoroutine(MakeBall3(pos[2]));
 				StartCoroutine(DestroyBall(ball3));
 				canControl3 = false;
 				player3.animation.PlayQueued("idle");
-				// die is static and shared, used as the index before increment; the rack array
-				// needs six entries, 0 to 5.
-				UnityEngine.Object.Destroy(stopBall.ball1[DestroyBasketBall5.die++]);
 				// Runs each shot but only acts once die reaches 6.
 				StartCoroutine(DestroyBallsOnRacks());
 			}

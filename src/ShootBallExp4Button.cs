@@ -34,13 +34,13 @@ public class ShootBallExp4Button : MonoBehaviour
 			// TransformDirection maps (0, yVel, zVel) from the root's local space into world
 			// space.
 			Ballagain.ball3.velocity = transform.root.TransformDirection(0f, yVel, zVel);
+			// Post-increment uses the current die, then advances it; die is static, so it persists
+			// across instances.
+			UnityEngine.Object.Destroy(destroyBall.ball1[DestroyBallExp4.die++]);
 			Ballagain.StartCoroutine_Auto(Ballagain.MakeBall3(Ballagain.pos[2]));
 			Ballagain.StartCoroutine_Auto(Ballagain.DestroyBall(Ballagain.ball3));
 			Ballagain.canControl3 = false;
 			player3.animation.PlayQueued("idle");
-			// Post-increment uses the current die, then advances it; die is static, so it persists
-			// across instances.
-			UnityEngine.Object.Destroy(destroyBall.ball1[DestroyBallExp4.die++]);
 			destroyBall.StartCoroutine_Auto(destroyBall.StartNewStage());
 		}
 	}

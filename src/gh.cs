@@ -35,13 +35,13 @@ public class gh : MonoBehaviour
 			// Launch velocity is given in the root's local axes, so yVel is up and zVel is toward
 			// where the root faces.
 			NewBallExp2.ball3.velocity = transform.root.TransformDirection(0f, yVel, zVel);
+			// die is static and is incremented after indexing, so each press removes the next
+			// ball1 entry; past the array's end it throws.
+			UnityEngine.Object.Destroy(destroyBall.ball1[DestroyBallExp2.die++]);
 			Ballagain.StartCoroutine_Auto(Ballagain.MakeBall3(Ballagain.pos[2]));
 			Ballagain.StartCoroutine_Auto(Ballagain.DestroyBall(NewBallExp2.ball3));
 			Ballagain.canControl3 = false;
 			player3.animation.PlayQueued("idle");
-			// die is static and is incremented after indexing, so each press removes the next
-			// ball1 entry; past the array's end it throws.
-			UnityEngine.Object.Destroy(destroyBall.ball1[DestroyBallExp2.die++]);
 			destroyBall.StartCoroutine_Auto(destroyBall.StartNewStage());
 		}
 	}

@@ -1,5 +1,5 @@
 // The engine's stand-in (stubs/UnityEngine), not the engine. Host side: the engine's part that the example
-// and the tests play - the player loop, the reset, the host's input and this stand-in's recorded screen.
+// and the tests play - the player loop, the reset, the host's input, the hierarchy and the recorded screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +29,8 @@ namespace UnityEngine {
 
 		// What the last OnGUI pass drew.
 		public static List<Element> Drawn { get { return screen; } }
+		// What a transform holds, as the scene's hierarchy shows it.
+		public static Transform[] Children (Transform parent) { return parent.children.ToArray(); }
 
 		// Clears objects, time, input, the screen and Application's state. The game's own statics stay.
 		public static void Reset () {

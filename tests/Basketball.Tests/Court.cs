@@ -142,10 +142,18 @@ public class Court {
 		Host.Frame();
 		Host.Run(2f);
 		Assert.Equal(3, Application.loadedLevel);
+		Host.Run(2f);
+		Assert.Empty(Host.Children(players[2].transform));
 	}
 
+	int[] BallsInHands () {
+		return players.Select(p => Host.Children(p.transform).Length).ToArray();
+	}
+
+	// At each hand-over the next script's Start fills the three hands: the old script leaves no
+	// ball there, not even one it was refilling; after a rack's last ball none comes.
 	[Fact]
-	public void BeginnerRacksHandOverFromNewBall2ToNewBall5WhichEndsInSceneZero () {
+	public void BeginnerRacksHandOverFromNewBall2ToNewBall5WithOneBallInEachHandAndEndInSceneZero () {
 		Rigidbody prefab = Ball("Basketball");
 		NewBall2.tempBasketBall = NewBall3.tempBasketBall = NewBall4.tempBasketBall = NewBall5.tempBasketBall = prefab;
 		Beginner(typeof(NewBall2));
@@ -158,8 +166,20 @@ public class Court {
 		for (int shot = 0; shot < 24; shot++) {
 			Host.Touch(TouchPhase.Ended);
 			Host.Frame();
+			if (shot == 11) {
+				Host.Run(1.5f);
+				Host.ButtonUp("Player1");
+			}
 			Host.Run(shot % 6 == 5 ? 2.1f : 1.1f);
+			if (shot % 6 == 5)
+				Assert.Equal(shot < 23 ? new[] { 1, 1, 1 } : new[] { 1, 1, 0 }, BallsInHands());
 			if (shot == 5) {
+				Host.ButtonUp("Player1");
+				Host.ButtonUp("Player2");
+				Host.Frame();
+				Assert.Equal(new[] { 0, 0, 1 }, BallsInHands());
+				Host.Run(1f);
+				Assert.Equal(new[] { 1, 1, 1 }, BallsInHands());
 				Assert.Equal("(1.12, -0.90, -6.57)", rig.transform.position.ToString());
 				Assert.Equal(Math.Sin((90 + 88.42369) * Math.PI / 180), rig.transform.forward.x, 4);
 				Assert.False(racks[0].enabled);
@@ -221,7 +241,7 @@ public class Court {
 			AssertThrown(thrown);
 			Assert.False(shoot.destroyBall.ball1[i]);
 			Host.Run(1.1f);
-			Assert.NotSame(thrown, ball3.GetValue(shoot.Ballagain));
+			Assert.Equal(i < 5 ? 1 : 0, Host.Children(players[2].transform).Length);
 		}
 		Assert.Equal(-1, Application.loadedLevel);
 		Host.Run(2f);
