@@ -36,7 +36,8 @@ public class RotateScript2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Input.GetTouch(0) throws when no finger is down, so this runs only while a touch exists.
+		// Input.GetTouch(0) throws when no finger is down, so the rest runs only while a touch exists.
+		if (Input.touchCount == 0) return;
 		Touch touch = Input.GetTouch(0);
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		transform.TransformDirection(Vector3.forward);

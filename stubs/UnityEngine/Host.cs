@@ -29,15 +29,18 @@ namespace UnityEngine {
 
 		// What the last OnGUI pass drew.
 		public static List<Element> Drawn { get { return screen; } }
+		// What the scripts threw since the reset, as the engine's console shows it.
+		public static readonly List<string> Errors = new List<string>();
 		// What a transform holds, as the scene's hierarchy shows it.
 		public static Transform[] Children (Transform parent) { return parent.children.ToArray(); }
 
-		// Clears objects, time, input, the screen and Application's state. The game's own statics stay.
+		// Clears objects, time, input, the screen, errors and Application's state. The game's own statics stay.
 		public static void Reset () {
 			objects.Clear();
 			coroutines.Clear();
 			invokes.Clear();
 			screen.Clear();
+			Errors.Clear();
 			GUI.Reset();
 			Input.down.Clear();
 			Input.up.Clear();
@@ -151,6 +154,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Report (MonoBehaviour b, Exception e) {
+			Errors.Add(b.GetType().Name + ": " + e.Message);
 			Console.Error.WriteLine(b.GetType().Name + ": " + e);
 		}
 	}

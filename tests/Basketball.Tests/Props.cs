@@ -50,6 +50,7 @@ public class Props {
 		Host.Touch(TouchPhase.Began);
 		Host.Frame(1f);
 		Assert.Equal(0f, player.transform.forward.x);
+		Assert.Empty(Host.Errors);
 		Host.Touch(TouchPhase.Moved);
 		Host.Frame(1f);
 		Assert.Equal(Math.Sin(0.5 * Math.PI / 180), player.transform.forward.x, 5);
