@@ -65,6 +65,11 @@ public class Court {
 		return shooter;
 	}
 
+	// How many balls each player's hand holds.
+	int[] BallsInHands () {
+		return players.Select(p => Host.Children(p.transform).Length).ToArray();
+	}
+
 	static void AssertThrown (Rigidbody ball) {
 		Assert.Null(ball.transform.parent);
 		Assert.True(ball.useGravity);
@@ -143,11 +148,7 @@ public class Court {
 		Host.Run(2f);
 		Assert.Equal(3, Application.loadedLevel);
 		Host.Run(2f);
-		Assert.Empty(Host.Children(players[2].transform));
-	}
-
-	int[] BallsInHands () {
-		return players.Select(p => Host.Children(p.transform).Length).ToArray();
+		Assert.Equal(0, BallsInHands()[2]);
 	}
 
 	// At each hand-over the next script's Start fills the three hands: the old script leaves no
@@ -241,7 +242,7 @@ public class Court {
 			AssertThrown(thrown);
 			Assert.False(shoot.destroyBall.ball1[i]);
 			Host.Run(1.1f);
-			Assert.Equal(i < 5 ? 1 : 0, Host.Children(players[2].transform).Length);
+			Assert.Equal(i < 5 ? 1 : 0, BallsInHands()[2]);
 		}
 		Assert.Equal(-1, Application.loadedLevel);
 		Host.Run(2f);
