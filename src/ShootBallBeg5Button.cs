@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Shoot button for this stage; each press throws ball3 and removes the next ball1 entry.
+/// Shoot button for this stage; each press with a ball ready (canControl3) throws ball3 and removes
+/// the next ball1 entry.
 /// </summary>
 [Serializable]
 public class ShootBallBeg5Button : MonoBehaviour
@@ -25,7 +26,7 @@ public class ShootBallBeg5Button : MonoBehaviour
 	{
 		GUI.backgroundColor = Color.clear;
 
-		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!"))
+		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!") && Ballagain.canControl3)
 		{
 			// The skin is set only on the frame the button is pressed, so it doesn't style the
 			// button drawn above.

@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Shoot button for this stage; each press throws ball3 and removes the next ball1 entry.
+/// Shoot button for this stage; each press with a ball ready (canControl3) throws ball3 and removes
+/// the next ball1 entry.
 /// </summary>
 [Serializable]
 public class ShootBallInter4Button : MonoBehaviour
@@ -23,7 +24,7 @@ public class ShootBallInter4Button : MonoBehaviour
 	{
 		GUI.backgroundColor = Color.clear;
 
-		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!"))
+		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!") && Ballagain.canControl3)
 		{
 			player3.animation.PlayQueued("aim");
 			player3.animation.PlayQueued("fire");

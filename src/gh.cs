@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Shoot button: each press releases the held ball, starts its spawn and cleanup, and advances the
-/// stage counter.
+/// Shoot button: each press with a ball ready (canControl3) releases the held ball, starts its
+/// spawn and cleanup, and advances the stage counter.
 /// </summary>
 [Serializable]
 public class gh : MonoBehaviour
@@ -24,7 +24,7 @@ public class gh : MonoBehaviour
 	{
 		GUI.backgroundColor = Color.clear;
 
-		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!"))
+		if (GUI.Button(new Rect(450f, 430f, 100f, 50f), "SHOOT!") && Ballagain.canControl3)
 		{
 			player3.animation.PlayQueued("aim");
 			player3.animation.PlayQueued("fire");

@@ -241,12 +241,17 @@ public class Court {
 			Host.Frame();
 			AssertThrown(thrown);
 			Assert.False(shoot.destroyBall.ball1[i]);
+			// A press while the ball is refilled, or once the rack is used up, throws nothing.
+			Host.Click("SHOOT!");
+			Host.Frame();
+			Assert.Equal(i + 1, counter.GetField("die").GetValue(null));
 			Host.Run(1.1f);
 			Assert.Equal(i < 5 ? 1 : 0, BallsInHands()[2]);
 		}
 		Assert.Equal(-1, Application.loadedLevel);
 		Host.Run(2f);
 		Assert.Equal(scene, Application.loadedLevel);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
