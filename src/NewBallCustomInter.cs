@@ -87,6 +87,7 @@ public class NewBallCustomInter : MonoBehaviour {
 			StartCoroutine(MakeBall3(pos[2]));
 			// The reference is captured now, before MakeBall3 may replace ball3.
 			StartCoroutine(DestroyBall(ball3));
+			canControl3=false;
 			player3.animation.PlayQueued("idle");
 		}
 	}

@@ -303,10 +303,16 @@ public class Court {
 		Host.ButtonUp("Player3");
 		Host.Frame();
 		AssertThrown(ball);
+		// Pressed and released again during the refill, player 3 throws nothing more.
+		Host.ButtonDown("Player3");
+		Host.Frame();
+		Host.ButtonUp("Player3");
+		Host.Frame();
 		Host.Run(1.9f);
 		Assert.DoesNotContain("Stop", players[2].animation.asked);
 		Host.Run(0.2f);
 		Assert.Equal("Stop", players[2].animation.asked.Last());
 		Assert.Equal(players[2].transform, shooter.ball3.transform.parent);
+		Assert.Equal(1, BallsInHands()[2]);
 	}
 }
