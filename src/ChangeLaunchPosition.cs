@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class ChangeLaunchPosition : MonoBehaviour {
 	public Transform ChangeLaunch;
-	public int Speed = (int)2;
+	public int Speed = 2;
 	public ThroughHoop changePosition;
 
 	/// <summary>

@@ -100,7 +100,7 @@ public class ThroughHoop : MonoBehaviour
 	{
 		running = true;
 		// Invoke takes the method by name, so renaming EndTimer silently breaks the reset.
-		Invoke("EndTimer", (float)endBonusTime);
+		Invoke("EndTimer", endBonusTime);
 	}
 
 	public virtual void EndTimer()

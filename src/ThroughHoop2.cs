@@ -76,7 +76,7 @@ public class ThroughHoop2 : MonoBehaviour
 	{
 		running = true;
 		// EndTimer fires endBonusTime seconds later (6 by default) and clears count and running.
-		Invoke("EndTimer", (float)endBonusTime);
+		Invoke("EndTimer", endBonusTime);
 	}
 
 	public virtual void EndTimer()

@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class al : MonoBehaviour {
 	public Rect windowRect = new Rect(100, 200, 400, 300);
-	public int width = (int)200;
+	public int width = 200;
 	public GUISkin customSkin;
 	
 	public virtual void  OnGUI (){
@@ -29,7 +29,7 @@ public partial class al : MonoBehaviour {
 		if(GUI.Button(new Rect(50, 120, 100, 50), "How To Play")) 
 		{
 			// The labels sit at x=200, outside the 200-wide group, until the width grows to 600.
-			width = (int)600;	
+			width = 600;	
 		}
 		
 		GUI.EndGroup();
