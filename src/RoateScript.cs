@@ -18,7 +18,6 @@ public class RoateScript : MonoBehaviour {
 		if (Input.touchCount > 0) {
 			Touch touch = Input.GetTouch(0);
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			Vector3 src = transform.TransformDirection(Vector3.forward);
 			forward = transform.forward;
 			// Horizontal right vector from forward, e.g. forward (0,0,1) gives right (1,0,0).
 			right = new Vector3(forward.z, 0, -forward.x);

@@ -40,7 +40,6 @@ public class RotateScript2 : MonoBehaviour
 		if (Input.touchCount == 0) return;
 		Touch touch = Input.GetTouch(0);
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		transform.TransformDirection(Vector3.forward);
 		forward = transform.forward;
 		// Perpendicular to forward in the horizontal plane; e.g. forward (0,0,1) gives right
 		// (1,0,0).
@@ -48,10 +47,10 @@ public class RotateScript2 : MonoBehaviour
 
 		if (touch.phase == TouchPhase.Moved)
 		{
-			float num = Input.GetAxis("Horizontal") * Time.deltaTime;
+			float x = Input.GetAxis("Horizontal") * Time.deltaTime;
 			// The axis value is scaled by frame time and divided by 720, so a full axis for one
 			// second turns half a degree.
-			transform.Rotate(0f, num / 360f / 2f, 0f);
+			transform.Rotate(0f, x / 360f / 2f, 0f);
 		}
 	}
 
