@@ -49,7 +49,7 @@ public class RotateScript2 : MonoBehaviour
 		{
 			float x = Input.GetAxis("Horizontal") * Time.deltaTime;
 			// The axis value is scaled by frame time and divided by 720, so a full axis for one
-			// second turns half a degree.
+			// second turns about 0.0014 degrees.
 			transform.Rotate(0f, x / 360f / 2f, 0f);
 		}
 	}
