@@ -171,7 +171,7 @@ public partial class NewBall : MonoBehaviour {
 		{
 			yield return new WaitForSeconds(2f);
 			player3.transform.parent.position = new Vector3(0.9822643f, -0.9002376f, -6.599741f);
-			player3.transform.parent.Rotate(new Vector3(0, 50f, 0));;
+			player3.transform.parent.Rotate(new Vector3(0, 50f, 0));
 		}
 		
 		if(DestroyBasketBall.die == 18)
