@@ -38,7 +38,6 @@ namespace UnityEngine {
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public Vector3 TransformDirection (Vector3 direction) { return rotation * direction; }
 		public Vector3 TransformDirection (float x, float y, float z) { return rotation * new Vector3(x, y, z); }
 
 		// Degrees, about the local axes.
